@@ -81,8 +81,8 @@ namespace SqlServerStandIn
             return inner;
         }
 
-        // SCOPE_IDENTITY(), statements batched with a blank line between them, a leading
-        // SELECT TOP (n), IDENTITY columns and N'…' literals.
+        // Rewrites what SQLite lacks: SCOPE_IDENTITY(), statements batched with a blank line
+        // between them, a leading SELECT TOP (n), IDENTITY columns and N'…' literals.
         private static string ToSqlite(string sql)
         {
             sql = Regex.Replace(sql, @"SCOPE_IDENTITY\(\)", "last_insert_rowid()");
